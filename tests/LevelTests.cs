@@ -43,14 +43,14 @@ public class LevelTests
     [Fact]
     public void AimGlowsTheTargetNearestTheCentreUnlessAnObstacleHidesIt()
     {
-        Color own = ColorOf("Ahead");
+        Color own = ColorOf("Hedgehog");
         GameObject cursor = Object.FindObjectOfType<JumpPreview>().cursor;
         Run("mouse 9 0");
         Assert.Equal(Find("Hedgehog"), JumpPreview.target);
-        Assert.Equal(own, ColorOf("Ahead"));
         Assert.True(cursor.activeSelf);
         Run("mouse 27 0");
         Assert.Null(JumpPreview.target);
+        Assert.Equal(own, ColorOf("Hedgehog"));
         Run("mouse -36 0", "click", "wait 1");
         Assert.False(cursor.activeSelf);
     }
