@@ -37,8 +37,8 @@ public static class Level
         camera.transform.parent = pivot.transform;
         camera.transform.localPosition = new Vector3(0, 0, -5);
         camera.AddComponent<CameraRotation>();
-        camera.AddComponent<JumpPreview>().cursor = new GameObject("Cursor");
         camera.AddComponent<CameraCulling>();
+        camera.AddComponent<JumpPreview>().cursor = new GameObject("Cursor");
         camera.AddComponent<CameraMovements>();
     }
 
