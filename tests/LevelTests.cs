@@ -43,14 +43,16 @@ public class LevelTests
     [Fact]
     public void AimGlowsTheTargetNearestTheCentreUnlessAnObstacleHidesIt()
     {
-        Color own = ColorOf("Hedgehog");
+        Color own = ColorOf("Ahead");
+        Find("Hedgehog").GetComponent<MeshRenderer>().material.color = Color.white;
         GameObject cursor = Object.FindObjectOfType<JumpPreview>().cursor;
-        Run("mouse 9 0");
+        Run("wait 1", "mouse 9 0");
         Assert.Equal(Find("Hedgehog"), JumpPreview.target);
         Assert.True(cursor.activeSelf);
         Run("mouse 27 0");
         Assert.Null(JumpPreview.target);
-        Assert.Equal(own, ColorOf("Hedgehog"));
+        Assert.Equal(own, ColorOf("Ahead"));
+        Assert.Equal(Color.white, ColorOf("Hedgehog"));
         Run("mouse -36 0", "click", "wait 1");
         Assert.False(cursor.activeSelf);
     }

@@ -49,8 +49,8 @@ public class JumpPreview : MonoBehaviour
 
     void Glow() {
         Material mat = target.GetComponent<MeshRenderer>().material;
+        targetColor = mat.color;
         if (mat.color != Color.white) {
-            targetColor = mat.color;
             mat.color = Color.white;
         }
     }
