@@ -17,7 +17,7 @@ public class JumpPreview : MonoBehaviour
         } else {
             cursor.SetActive(true);
             if (target != null) {UnGlow();}
-            int layermask = LayerMask.GetMask(new string[] {"Platform", "Enemy"});
+            int layermask = LayerMask.GetMask("Platform", "Enemy");
             RaycastHit[] hits = Physics.SphereCastAll(transform.position, 2f, transform.forward, 20, layermask);
             FindClosestToCenter(hits);
             if (target != null) {Glow();}
@@ -31,7 +31,7 @@ public class JumpPreview : MonoBehaviour
             if (hit.transform.gameObject != Jump.startingObj) {
                 Vector3 hitPoint = hit.transform.position;
                 Vector3 vectorToObj = (hitPoint- transform.position).normalized;
-                if (!Physics.Raycast(Jump.startingObj.transform.position, vectorToObj, Vector3.Distance(transform.position, hitPoint), LayerMask.GetMask(new string[] {"Obstacle"}))) {
+                if (!Physics.Raycast(Jump.startingObj.transform.position, vectorToObj, Vector3.Distance(transform.position, hitPoint), LayerMask.GetMask("Obstacle"))) {
                     float centerDis = Mathf.Abs(Vector3.Dot(vectorToObj, transform.forward) - 1);
                     if (centerDis < minDis) {
                         minDis = centerDis;
