@@ -45,7 +45,7 @@ public class Jump : MonoBehaviour
 
     public void Possess(GameObject possessedObj) {
         transform.position = possessedObj.transform.position;
-        rb.velocity = new Vector3(0, 0, 0);
+        rb.velocity = Vector3.zero;
         startingObj = possessedObj;
         deerMeshs.SetActive(false);
         isJumping = false;
