@@ -21,8 +21,8 @@ public class CameraRotation : MonoBehaviour
 	_LocalRotation.x += Input.GetAxis("Mouse X") * Controls.sensitivity;
 	_LocalRotation.y -= Input.GetAxis("Mouse Y") * Controls.sensitivity;
         
-	Quaternion QT = Quaternion.Euler(_LocalRotation.y, _LocalRotation.x, 0);
-	_XForm_Parent.rotation = Quaternion.Lerp(_XForm_Parent.rotation, QT, 10f);
+	Quaternion rotation = Quaternion.Euler(_LocalRotation.y, _LocalRotation.x, 0);
+	_XForm_Parent.rotation = Quaternion.Lerp(_XForm_Parent.rotation, rotation, 10f);
 	
     }
 }
